@@ -1,0 +1,23 @@
+/*
+ * Holds an Inspector reference to a level's first Plataforma and has no behaviour of its own.
+ */
+using UnityEngine;
+
+public class LimpiaNivel : MonoBehaviour
+{
+    [SerializeField] public Plataforma primerPlataforma;
+
+   
+    // Start is called before the first frame update
+    [SerializeField]
+    void Start()
+    {
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+       
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.AI;
+/// <summary>
+/// Moves its transform directly from input axes, with no collision handling.
+/// </summary>
+public class ObjetivoPlayer : MonoBehaviour
+{
+       public float vel, velrotacion;
+    CharacterController ch;
+    float curSpeed;
+    public Transform objetivo;
+    float vertical,horizontal;
+    void Start()
+    {
+         ch = GetComponent<CharacterController>();
+        
+
+         
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        vertical = Input.GetAxis("Vertical");
+        horizontal = Input.GetAxis("Horizontal");
+        Vector3 agente = new Vector3 (Input.GetAxis("Horizontal"), 0.1f, Input.GetAxis("Vertical"));
+        
+           MoverPersonaje();
+      
+    }
+     void MoverPersonaje(){
+        transform.Rotate(0, Input.GetAxis("Horizontal") * velrotacion, 0);
+        Vector3 adelante = transform.TransformDirection(Vector3.forward);
+        curSpeed = vel * Input.GetAxis("Vertical");
+        // Translate works in local space by default, so the world-space direction is applied
+        // relative to the current rotation again.
+        transform.Translate(adelante *curSpeed * Time.deltaTime);
+    }
+}
