@@ -51,6 +51,10 @@ public class Movimiento : MonoBehaviour
         Vector3 adelante = transform.TransformDirection(Vector3.forward);
         curSpeed = vel * Input.GetAxis("Vertical");
         ch.SimpleMove(adelante * curSpeed);
+        // The stored jump rises at jumpForce and gravedad slows it each second; on the ground it
+        // stops building up.
+        saltar.y = ch.isGrounded && saltar.y <= 0 ? 0 : saltar.y - gravedad * Time.deltaTime;
+        ch.Move(saltar * Time.deltaTime);
   
     }
     public void Transportar(Vector3 destino){
@@ -60,7 +64,7 @@ public class Movimiento : MonoBehaviour
     }
  
     public void Saltar(){
-        // Only sets the stored jump vector; nothing shown applies it to movement.
+        // Stores the jump speed; MoverPersonaje applies it.
         if (ch.isGrounded)
         {
             saltar.y = jumpForce;
