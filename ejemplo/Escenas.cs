@@ -121,9 +121,9 @@ public static class Escenas
         partida.barraVida = Objeto("BarraVidaHUD").AddComponent<Image>();
         partida.jugador = stats;
 
-        GameObject explosion = GameObject.NuevoPrefab("Explosion"), balaEnemiga = Bala("BalaEnemiga");
+        GameObject explosion = GameObject.NuevoPrefab("Explosion"), balaEnemiga = Bala("BalaEnemiga"), balaEnemiga2 = Bala("BalaEnemiga2");
         var enemigos = Objeto("GeneradorEnemigos", null, 0, 1, 70).AddComponent<GeneradorEnemigos>();
-        enemigos.enemigo = new[] { Enemigo("Robot", false, explosion, balaEnemiga), Enemigo("Kamikaze", true, explosion, balaEnemiga) };
+        enemigos.enemigo = new[] { Enemigo("Robot", false, explosion, balaEnemiga, balaEnemiga2), Enemigo("Kamikaze", true, explosion, balaEnemiga, balaEnemiga2) };
         enemigos.cantidadEnmigos = 3;
         enemigos.dificultad = 1;
         enemigos.tiempoDeEspera = 8;
@@ -138,7 +138,7 @@ public static class Escenas
         movil.AddComponent<Oscillator>().m_Period = 4;
     }
 
-    static Enemigo Enemigo(string nombre, bool kamikaze, GameObject explosion, GameObject bala)
+    static Enemigo Enemigo(string nombre, bool kamikaze, GameObject explosion, GameObject bala, GameObject bala2)
     {
         var g = GameObject.NuevoPrefab(nombre);
         g.tag = "Enemigo";
@@ -148,7 +148,8 @@ public static class Escenas
         enemigo.explosion = explosion;
         g.AddComponent<MovEnemigo>().esKamikase = kamikaze;
         var dispara = g.AddComponent<DispararEnemigo>();
-        dispara.bala = dispara.bala2 = bala;
+        dispara.bala = bala;
+        dispara.bala2 = bala2;
         dispara.velTiro = dispara.velTiro2 = 500;
         dispara.deadTime = 3;
         Campo(dispara, "spawnPosition", Objeto("Cañon", g.transform, 0, 0.5f, 1.5f).transform);

@@ -133,6 +133,12 @@ public class LvlManager : MonoBehaviour
         cambio = Final.GetComponent<CambiadorNivel>();
     }
 
+    private void OnDestroy()
+    {
+        // A destroyed manager stops counting, so a reloaded level counts each kill once.
+        sumarMuertes -= SumarMuertes;
+    }
+
     public void SumarMuertes()
     {
         // Counted in a static field, so the count is shared by every instance.
