@@ -137,7 +137,7 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get => padre; set => SetParent(value); }
+        public Transform parent => padre;
         public int childCount => hijos.Count;
         public Transform GetChild(int index) => hijos[index];
 
