@@ -48,7 +48,7 @@ public static class Escenas
         stats.PosicionInicial = stats.InicioPos = puntoInicio;
         var movimiento = jugador.AddComponent<Movimiento>();
         movimiento.vel = 10;
-        movimiento.velrotacion = 3;
+        movimiento.velrotacion = 180;
         movimiento.jumpForce = 8;
         movimiento.gravedad = 20;
         var disparar = jugador.AddComponent<Disparar>();

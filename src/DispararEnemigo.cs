@@ -53,20 +53,6 @@ public class DispararEnemigo : MonoBehaviour
         }
 
 
-        // cadencia also drops inside Dispara, so it falls by two frame times per frame while
-        // rounds remain.
-        cadencia -= Time.deltaTime;
-        if (cargador <= 0)
-        {
-            recargar -= Time.deltaTime;
-            if (recargar <= 0)
-            {
-                cargador = 10;
-                recargar = 6f;
-            }
-
-        }
-
         Dispara();
     }
     public void Dispara()

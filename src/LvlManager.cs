@@ -80,9 +80,9 @@ public class LvlManager : MonoBehaviour
         // terminado makes completion run once per level; GenerarNuevoNivel clears both flags.
         if (cambio.termino==true &&  terminado==false) 
         {
-            // enemigosMuertos is only ever incremented, so kills from earlier levels keep counting
-            // toward later awards.
+            // The count starts again after each award, so each level's kills are awarded once.
             Creditos.CalcularCreditosObtenidos(enemigosMuertos, nivel);
+            enemigosMuertos = 0;
             Creditos.GanarCretidos(Creditos.creditosParciales);
             LvlInterface.SharedInstance.Gano();
 

@@ -46,8 +46,8 @@ public class Movimiento : MonoBehaviour
     }
     void MoverPersonaje(){
         // Horizontal axis turns the player and vertical axis moves along its facing; SimpleMove
-        // applies gravity and takes speed per second, so no deltaTime here.
-        transform.Rotate(0, Input.GetAxis("Horizontal") * velrotacion, 0);
+        // applies gravity and takes speed per second, so only the turn is scaled by deltaTime.
+        transform.Rotate(0, Input.GetAxis("Horizontal") * velrotacion * Time.deltaTime, 0);
         Vector3 adelante = transform.TransformDirection(Vector3.forward);
         curSpeed = vel * Input.GetAxis("Vertical");
         ch.SimpleMove(adelante * curSpeed);

@@ -29,11 +29,9 @@ public class ObjetivoPlayer : MonoBehaviour
       
     }
      void MoverPersonaje(){
-        transform.Rotate(0, Input.GetAxis("Horizontal") * velrotacion, 0);
+        transform.Rotate(0, Input.GetAxis("Horizontal") * velrotacion * Time.deltaTime, 0);
         Vector3 adelante = transform.TransformDirection(Vector3.forward);
         curSpeed = vel * Input.GetAxis("Vertical");
-        // Translate works in local space by default, so the world-space direction is applied
-        // relative to the current rotation again.
-        transform.Translate(adelante *curSpeed * Time.deltaTime);
+        transform.Translate(adelante *curSpeed * Time.deltaTime, Space.World);
     }
 }

@@ -129,6 +129,8 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Reproductor.Avanzar(this, routine);
     }
 
+    public enum Space { World }
+
     public class Transform : Component
     {
         internal Transform padre;
@@ -170,7 +172,8 @@ namespace UnityEngine
         public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
-        public void Translate(Vector3 translation) => position += rotation * translation;
+        /// <summary>The scripts only move in world space.</summary>
+        public void Translate(Vector3 translation, Space relativeTo) => position += translation;
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
     }
 

@@ -79,9 +79,13 @@ public class PruebasEnemigos
         var bala = Object.FindObjectsOfType<Rigidbody>().First(r => r.name == "BalaEnemiga");
         Vector3 haciaJugador = (PlayerStats.SharedInstance.transform.position - bala.transform.position).normalized;
         Assert.True(Vector3.Dot(bala.velocity.normalized, haciaJugador) > 0.99f);
-        Correr(3);
+        Correr(0.8f);
+        Assert.Equal(8, arma.cargador);
+        Correr(3.7f);
         Assert.Equal(0, arma.cargador);
-        Correr(2);
+        Correr(3.8f);
+        Assert.Equal(0, arma.cargador);
+        Correr(0.3f);
         Assert.True(arma.cargador > 0);
         arma.cadencia = 0;
         float cargador = arma.cargador;

@@ -144,14 +144,14 @@ public class PruebasJugador
         Limpiar();
         var objetivo = new GameObject("Objetivo").AddComponent<ObjetivoPlayer>();
         objetivo.vel = 6;
-        objetivo.velrotacion = 3;
+        objetivo.velrotacion = 180;
         Input.ejes["Horizontal"] = 1;
         Correr(0.5f);
         Cerca(Vector3.right, objetivo.transform.forward);
         Input.ejes["Horizontal"] = 0;
         Input.ejes["Vertical"] = 1;
         Correr(1);
-        Assert.InRange(objetivo.transform.position.magnitude, 5.9f, 6.1f);
+        Cerca(Vector3.right * 6, objetivo.transform.position, 0.1f);
     }
 
     [Fact]

@@ -114,9 +114,10 @@ public class PruebasNivel
     {
         Jugando();
         var jugador = PlayerStats.SharedInstance;
+        LvlManager.sumarMuertes();
         jugador.transform.position = GameObject.FindGameObjectWithTag("Finish").transform.position;
         Correr(0.1f);
-        Assert.Equal(0 + 10 + (0 + 10), Creditos.Puntos);
+        Assert.Equal(1 + 10 + (0 + 10), Creditos.Puntos);
         Assert.True(LvlInterface.SharedInstance.panelGanar.activeSelf);
         Assert.Empty(Creadorniveles.SharedInstance.todasLasPlataformas);
         Assert.Null(GameObject.FindGameObjectWithTag("Finish"));
@@ -130,7 +131,7 @@ public class PruebasNivel
         Correr(5.1f);
         jugador.transform.position = GameObject.FindGameObjectWithTag("Finish").transform.position;
         Correr(0.1f);
-        Assert.Equal(20 + 0 + 10 + (1 + 10), Creditos.Puntos);
+        Assert.Equal(21 + 0 + 10 + (1 + 10), Creditos.Puntos);
     }
 
     [Fact]
