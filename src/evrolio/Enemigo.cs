@@ -14,24 +14,22 @@ public class Enemigo : MonoBehaviour
     [SerializeField]
     public int dificultad ;
     [SerializeField] string nombre, clase; [SerializeField] int lvl; [SerializeField] float vida, ataque, velocidad;
-    bool creado;
     public GameObject explosion;
     
     //El enemigo tiene un nivel de dificultad para salir
-    [SerializeField]
     public void CrearEnemigo(int Dificultad)
     {
       
         // Both rolls take 0 to 5, matching the six entries in each array.
-        int dos = UnityEngine.Random.Range(0,6);
-        int uno = UnityEngine.Random.Range(0, 6);
-        nombre = nombres[dos];
-        clase = clases[uno];
+        int tiradaNombre = UnityEngine.Random.Range(0,6);
+        int tiradaClase = UnityEngine.Random.Range(0, 6);
+        nombre = nombres[tiradaNombre];
+        clase = clases[tiradaClase];
         // Level is the name roll plus difficulty; for example roll 3 at difficulty 2 gives lvl 5,
         // vida 500, velocidad 15 and ataque 17 plus the class roll.
-        lvl = dos + Dificultad;
+        lvl = tiradaNombre + Dificultad;
         vida = 100 * lvl;
-        ataque = 10 + lvl +dos+uno;
+        ataque = 10 + lvl +tiradaNombre+tiradaClase;
         velocidad = 10 + lvl;
 
     
@@ -51,10 +49,6 @@ public class Enemigo : MonoBehaviour
     
     void Update()
     {
-        if (dificultad != 0)
-        {
-           _= creado;
-        }
         if (vida <=0)
         {
             vive = false;
