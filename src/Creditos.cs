@@ -37,7 +37,7 @@ public class Creditos : MonoBehaviour
         
     }
 
-    public static void GanarCretidos( int creditosObtenidos)
+    public static void GanarCreditos( int creditosObtenidos)
     {
         
         puntos += creditosObtenidos;
@@ -57,10 +57,10 @@ public class Creditos : MonoBehaviour
 
         }
     }
-    public static void CalcularCreditosObtenidos(int EnemigosDerrotas, int nivel)
+    public static void CalcularCreditosObtenidos(int enemigosDerrotados, int nivel)
     {
         // Example: 3 defeated enemies on level 2 gives 3 + 10 + (2 + 10) = 25.
-        creditosParciales = EnemigosDerrotas+10 +(nivel+ 10);
+        creditosParciales = enemigosDerrotados+10 +(nivel+ 10);
     }
 
 
@@ -68,6 +68,5 @@ public class Creditos : MonoBehaviour
     {
         PlayerPrefs.SetInt("Creditos", 0);
         puntos = 0;
-        Puntos = 0;
     }
 }

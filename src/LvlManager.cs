@@ -83,7 +83,7 @@ public class LvlManager : MonoBehaviour
             // The count starts again after each award, so each level's kills are awarded once.
             Creditos.CalcularCreditosObtenidos(enemigosMuertos, nivel);
             enemigosMuertos = 0;
-            Creditos.GanarCretidos(Creditos.creditosParciales);
+            Creditos.GanarCreditos(Creditos.creditosParciales);
             LvlInterface.SharedInstance.Gano();
 
             Niveles.Creadorniveles.SharedInstance.LimpiarNivel();

@@ -15,7 +15,7 @@ public class PruebasNivel
         Limpiar();
         Cargar(0);
         Correr(Paso);
-        Creditos.GanarCretidos(7);
+        Creditos.GanarCreditos(7);
         var menu = Encontrar<MenuPrincipal>();
         Boton("Tutorial").onClick.Invoke();
         Assert.False(menu.panel.activeSelf);
@@ -35,7 +35,7 @@ public class PruebasNivel
         Limpiar();
         Cargar(0);
         Correr(Paso);
-        Creditos.GanarCretidos(30);
+        Creditos.GanarCreditos(30);
         Reproductor.Reiniciar();
         Creditos.Puntos = 0;
         Cargar(0);
