@@ -143,7 +143,7 @@ namespace Niveles
 
            // Only empties the list, without destroying anything, so the second branch starts fresh
            // while both stay in todasLasPlataformas for cleanup.
-           RemoveAll2Camnino();
+           RemoveAll2Camino();
             if (segCamino)
             {
                 for (int i = 0; i < cantPlatParalelo; i++)
@@ -167,9 +167,9 @@ namespace Niveles
             Transform posfinOb = plataformafinal.transform.GetChild(nume).transform;
             Debug.Log(" tiene "+ nume + "hijos");
 
-            GameObject finlll = Instantiate(finallvl, posfinOb.position, Quaternion.identity);
+            GameObject meta = Instantiate(finallvl, posfinOb.position, Quaternion.identity);
             lvlentero = true;
-            cheekpointyFinal.Add(finlll);
+            cheekpointyFinal.Add(meta);
         }
         public void ColocarCheekPoint(int lugar)
         {
@@ -248,7 +248,7 @@ namespace Niveles
             Plataforma remove = segundoCamino[0];
             segundoCamino.Remove(remove);
         }
-        public void RemoveAll2Camnino()
+        public void RemoveAll2Camino()
         {
             while(segundoCamino.Count > 0)
                 RemoveSegCamino();
@@ -259,7 +259,7 @@ namespace Niveles
         /// </summary>
         public void LimpiarNivel()
         {
-            RemoveAll2Camnino();
+            RemoveAll2Camino();
             RemoveAllPrincipalCamino();
             while(todasLasPlataformas.Count > 0)
             {
