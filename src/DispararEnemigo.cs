@@ -63,18 +63,18 @@ public class DispararEnemigo : MonoBehaviour
             {
                 // It spawns with identity rotation and is then turned with LookAt, so the force
                 // along forward aims at where the player is at firing time.
-                var bar = Instantiate(bala, spawnPosition.position, Quaternion.identity);
+                var nuevaBala = Instantiate(bala, spawnPosition.position, Quaternion.identity);
                 // This stops the new bullet from colliding with the collider on this object or a
                 // parent.
-                Physics.IgnoreCollision(bar.GetComponent<Collider>(), GetComponentInParent<Collider>());
+                Physics.IgnoreCollision(nuevaBala.GetComponent<Collider>(), GetComponentInParent<Collider>());
                 cadencia = fireRate;
 
-                bar.transform.LookAt(enemigo);
+                nuevaBala.transform.LookAt(enemigo);
                 // AddForce in the default mode applies velTiro as a force over one physics step,
                 // so the launch speed depends on the bullet's mass.
-                bar.GetComponent<Rigidbody>().AddForce(bar.transform.forward * velTiro);
+                nuevaBala.GetComponent<Rigidbody>().AddForce(nuevaBala.transform.forward * velTiro);
 
-                Destroy(bar, deadTime);
+                Destroy(nuevaBala, deadTime);
                 // Each shot here uses one round; from a full magazine that is ten shots spaced by
                 // fireRate.
                 cargador--;
@@ -105,13 +105,13 @@ public class DispararEnemigo : MonoBehaviour
         {
             if (cadencia <= 0)
             {
-                var bar = Instantiate(bala2, spawnPosition.position, Quaternion.identity);
-                Physics.IgnoreCollision(bar.GetComponent<Collider>(), GetComponentInParent<Collider>());
+                var nuevaBala = Instantiate(bala2, spawnPosition.position, Quaternion.identity);
+                Physics.IgnoreCollision(nuevaBala.GetComponent<Collider>(), GetComponentInParent<Collider>());
                 cadencia = fireRate;
 
-                bar.transform.LookAt(enemigo);
-                bar.GetComponent<Rigidbody>().AddForce(bar.transform.forward * velTiro2);
-                Destroy(bar, deadTime);
+                nuevaBala.transform.LookAt(enemigo);
+                nuevaBala.GetComponent<Rigidbody>().AddForce(nuevaBala.transform.forward * velTiro2);
+                Destroy(nuevaBala, deadTime);
 
             }
             cadencia -= Time.deltaTime;

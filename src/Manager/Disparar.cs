@@ -47,10 +47,10 @@ public class Disparar : MonoBehaviour
         municionGO2 = GameObject.Find("Municion2");
         municion1 = municionGO.GetComponent<TMP_Text>();
         municion2 = municionGO2.GetComponent<TMP_Text>();
-        PlayerStats gameObject = jugador.GetComponent<PlayerStats>();
+        PlayerStats estadisticas = jugador.GetComponent<PlayerStats>();
         // Damage scales with the player's fuerza; with fuerza 3 each shot does 60, and the second
         // weapon 102.
-        danio = danio* gameObject.fuerza;
+        danio = danio* estadisticas.fuerza;
         
 
 
@@ -126,17 +126,17 @@ public class Disparar : MonoBehaviour
             if (cadencia <= 0)
             {
 
-                GameObject BalaInstanciador = Instantiate(bala, disparador.position, Quaternion.identity);
+                GameObject nuevaBala = Instantiate(bala, disparador.position, Quaternion.identity);
 
                 // Stops the bullet colliding with the shooter at spawn.
-                Physics.IgnoreCollision(BalaInstanciador.GetComponent<Collider>(), jugador.GetComponent<Collider>());
+                Physics.IgnoreCollision(nuevaBala.GetComponent<Collider>(), jugador.GetComponent<Collider>());
                 cadencia = fireRate;
-                BalaInstanciador.transform.LookAt(target1.position);
-                BalaInstanciador.GetComponent<Rigidbody>().AddForce(BalaInstanciador.transform.forward * velTiro);
+                nuevaBala.transform.LookAt(target1.position);
+                nuevaBala.GetComponent<Rigidbody>().AddForce(nuevaBala.transform.forward * velTiro);
                 // Each bullet needs a BalasInstanciador component for its damage to be set.
-                BalaInstanciador.GetComponent<BalasInstanciador>().danio = danio;
+                nuevaBala.GetComponent<BalasInstanciador>().danio = danio;
 
-                Destroy(BalaInstanciador, deadTime);
+                Destroy(nuevaBala, deadTime);
                 cargador--;
             }
         }
@@ -160,17 +160,17 @@ public class Disparar : MonoBehaviour
             if (cadencia2 <= 0)
             {
 
-                GameObject BalaInstanciador = Instantiate(bala2, disparador2.position, Quaternion.identity);
+                GameObject nuevaBala = Instantiate(bala2, disparador2.position, Quaternion.identity);
 
                 // The collider ignored here comes from this object or a parent, not from jugador
                 // as in the first weapon.
-                Physics.IgnoreCollision(BalaInstanciador.GetComponent<Collider>(), this.GetComponentInParent<Collider>());
+                Physics.IgnoreCollision(nuevaBala.GetComponent<Collider>(), this.GetComponentInParent<Collider>());
                 cadencia2 = fireRate2;
-                BalaInstanciador.transform.LookAt(target2.position);
-                BalaInstanciador.GetComponent<Rigidbody>().AddForce(BalaInstanciador.transform.forward * velTiro2);
-                BalaInstanciador.GetComponent<BalasInstanciador>().danio = danio* multiplicadorDanio2;
+                nuevaBala.transform.LookAt(target2.position);
+                nuevaBala.GetComponent<Rigidbody>().AddForce(nuevaBala.transform.forward * velTiro2);
+                nuevaBala.GetComponent<BalasInstanciador>().danio = danio* multiplicadorDanio2;
 
-                Destroy(BalaInstanciador, deadTime);
+                Destroy(nuevaBala, deadTime);
                 cargador2--;
             }
         }
