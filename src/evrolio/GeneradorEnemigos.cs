@@ -15,7 +15,7 @@ public class GeneradorEnemigos : MonoBehaviour
     public Enemigo Boss;
     public bool spawnaer;
     public float tiempoDeEspera;
-    private int alguno;
+    private int aleatorio;
 
     void Start()
     {
@@ -56,8 +56,8 @@ public class GeneradorEnemigos : MonoBehaviour
 
     public void GenerarEnemigo(int dificultad)
     {
-         alguno = Random.Range(0, enemigo.Length);
-        Enemigo enem = Instantiate(enemigo[alguno], transform.position, Quaternion.identity);
+         aleatorio = Random.Range(0, enemigo.Length);
+        Enemigo enem = Instantiate(enemigo[aleatorio], transform.position, Quaternion.identity);
         // Set right after Instantiate and before the enemy's Start, so CrearEnemigo sees this
         // difficulty.
         enem.dificultad = dificultad;

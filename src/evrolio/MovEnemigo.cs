@@ -14,7 +14,7 @@ public class MovEnemigo : MonoBehaviour
     private bool enviado;
     public bool esKamikase;
     public float distAtaque = 5f;
-    NavMeshAgent enemigo;
+    NavMeshAgent agente;
     float diferencia;
     Transform enemigoPos;
     // Start is called before the first frame update
@@ -22,8 +22,8 @@ public class MovEnemigo : MonoBehaviour
 
     void Start()
     {
-        enemigo = GetComponent<NavMeshAgent>();
-        enemigoPos = enemigo.GetComponent<Transform>();
+        agente = GetComponent<NavMeshAgent>();
+        enemigoPos = agente.GetComponent<Transform>();
       // Finds by exact name, so the player object must be called "Player" when this starts.
       target = GameObject.Find("Player").transform;
 
@@ -40,7 +40,7 @@ public class MovEnemigo : MonoBehaviour
 
         enemigoPos.LookAt(target);
        
-        enemigo.destination = target.position;
+        agente.destination = target.position;
 
         enemigoPos.LookAt(target);
         // enviado ensures the explosion fires only once even while the enemy stays in range.
@@ -58,7 +58,7 @@ public class MovEnemigo : MonoBehaviour
     {
         if (waypoints.Length == 0)
             return;
-     enemigo.destination = waypoints[waypoint].position;
+     agente.destination = waypoints[waypoint].position;
         // Cycles through the waypoints, wrapping back to the first after the last.
         waypoint = (waypoint + 1) % waypoints.Length;
 
