@@ -9,7 +9,6 @@ public class LimpiaNivel : MonoBehaviour
 
    
     // Start is called before the first frame update
-    [SerializeField]
     void Start()
     {
        

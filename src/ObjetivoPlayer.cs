@@ -23,7 +23,6 @@ public class ObjetivoPlayer : MonoBehaviour
     {
         vertical = Input.GetAxis("Vertical");
         horizontal = Input.GetAxis("Horizontal");
-        Vector3 agente = new Vector3 (Input.GetAxis("Horizontal"), 0.1f, Input.GetAxis("Vertical"));
         
            MoverPersonaje();
       
